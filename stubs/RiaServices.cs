@@ -76,13 +76,8 @@ namespace System.ServiceModel.DomainServices.Client {
         public string QueryName { get; }
     }
 
-    [Flags]
     public enum EntitySetOperations {
-        None = 0,
-        Add = 1,
-        Edit = 2,
-        Remove = 4,
-        All = Add | Edit | Remove
+        None
     }
 
     public abstract class EntityContainer {
