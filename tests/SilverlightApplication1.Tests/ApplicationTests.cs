@@ -10,7 +10,7 @@ using Telerik.Windows.Controls;
 using Xunit;
 
 namespace SilverlightApplication1.Tests {
-    public class JobTests {
+    public class ApplicationTests {
         private static IEnumerable<int> OrderIDs(App app) {
             RadGridView grid = (RadGridView)((MainPage)app.RootVisual).FindName("radGridView1");
             return grid.ItemsSource.Cast<Order_Detail>().Select(d => d.OrderID);
